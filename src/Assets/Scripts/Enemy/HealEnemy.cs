@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class HealEnemy : MonoBehaviour
+{
+    public static List<Vector3> enemyLocations = new List<Vector3>();
+
+    public static List<float> healthList = new List<float>();
+
+    public static List<float> maxHealthList = new List<float>();
+
+    public int closeEnemies;
+
+    public GameObject healthPrefab;
+    public GameObject spawnedHealthBullet;
+
+    public GameObject Player;
+    public LayerMask playerLayer;
+    public float moveSpeed;
+    Vector3 lookDir;
+
+    public float healTimer;
+    public float healCooldown;
+
+    public bool everyoneHealed;
+
+    private void Update()
+    {
+        healTimer += Time.deltaTime;
+
+        if (Player.gameObject != null)
+        {
+            RaycastHit2D hitRight = Physics2D.Raycast(transform.position, Player.transform.position - transform.position, 999, playerLayer);
+            RaycastHit2D hitDown = Physics2D.Raycast(transform.position, (transform.up * -1), 1f, playerLayer);
+            RaycastHit2D hitLeft = Physics2D.Raycast(transform.position, (transform.right * -1), 999, playerLayer);
+            RaycastHit2D hitRight2 = Physics2D.Raycast(transform.position, transform.right, 999, playerLayer);
+            Debug.DrawLine(transform.position, hitRight.point, Color.magenta);
+            Debug.DrawLine(transform.position, hitDown.point, Color.yellow);
+            Debug.DrawLine(transform.position, hitLeft.point, Color.blue);
+            Debug.DrawLine(transform.position, hitRight2.point, Color.red);
+
+            if (hitRight.collider.gameObject.tag == "Player")
+            {
+                lookDir = Player.transform.position - transform.position;
+
+                transform.up = lookDir;
+            }
+
+            if (hitRight.collider.gameObject.tag == "Player" && hitRight.distance < 6 && !hitDown)
+            {
+                transform.position -= transform.up * moveSpeed * Time.deltaTime;
+            }
+            else if (hitRight.collider.gameObject.tag == "Player" && hitRight.distance < 6 && hitDown && hitRight2.distance <= hitLeft.distance)
+            {
+                transform.position -= (transform.right) * moveSpeed * Time.deltaTime;
+            }
+            else if (hitRight.collider.gameObject.tag == "Player" && hitRight.distance < 6 && hitDown)
+            {
+                transform.position += (transform.right) * moveSpeed * Time.deltaTime;
+            }
+        }
+
+        if (healTimer > healCooldown && everyoneHealed == false)
+        {
+            spawnedHealthBullet = Instantiate(healthPrefab, transform.position, Quaternion.identity);
+            healTimer = 0;
+        }
+    }
+
+    private void LateUpdate()
+    {
+        if (enemyLocations.Count > closeEnemies)
+        {
+            for (int i = 0; i < closeEnemies; i++)
+            {
+                enemyLocations.RemoveAt(0);
+            }
+            if (healthList.Count > closeEnemies)
+            {
+                enemyLocations.RemoveAt(0);
+            }
+        }
+
+        if (healthList.Count > closeEnemies)
+        {
+            for (int i = 0; i < closeEnemies; i++)
+            {
+                healthList.RemoveAt(0);
+            }
+            if (healthList.Count > closeEnemies)
+            {
+                healthList.RemoveAt(0);
+            }
+        }
+
+        if (maxHealthList.Count > closeEnemies)
+        {
+            for (int i = 0; i < closeEnemies; i++)
+            {
+                maxHealthList.RemoveAt(0);
+            }
+            if (healthList.Count > closeEnemies)
+            {
+                maxHealthList.RemoveAt(0);
+            }
+        }
+    }
+}

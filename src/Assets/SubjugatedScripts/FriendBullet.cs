@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class FriendBullet : MonoBehaviour
+{
+    public FriendRanged FriendRanged;
+    public float bulletMoveSpeed;
+    public string bulletName;
+    public int bulletNumber;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        FriendRanged = FindObjectOfType<FriendRanged>();
+        bulletNumber = FriendRanged.bulletTargets.Count;
+        bulletName = "Bullet(" + bulletNumber.ToString() + ")";
+        gameObject.name = bulletName;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        transform.position = Vector3.MoveTowards(transform.position, target(), bulletMoveSpeed * Time.deltaTime);
+        transform.up = target() - transform.position;
+    }
+
+    private void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.CompareTag("Wall") ||
+            collision.CompareTag("OffensiveEnemy") ||
+            collision.CompareTag("TankEnemy") ||
+            collision.CompareTag("BasicEnemy") ||
+            collision.CompareTag("RangedEnemy"))
+        {
+
+            Destroy(gameObject);
+        }
+    }
+
+    Vector3 target()
+    {
+        for (int i = 0; i <= bulletNumber; i++)
+        {
+            if (bulletName == "Bullet(" + i.ToString() + ")")
+            {
+                return FriendRanged.bulletTargets[i - 1];
+            }
+        }
+        return transform.position;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class WeaponScript : MonoBehaviour
+{
+    public float damage;
+}

@@ -75,7 +75,7 @@ public class HealEnemy : MonoBehaviour
             {
                 enemyLocations.RemoveAt(0);
             }
-            if (healthList.Count > closeEnemies)
+            if (enemyLocations.Count > closeEnemies)
             {
                 enemyLocations.RemoveAt(0);
             }
@@ -99,7 +99,7 @@ public class HealEnemy : MonoBehaviour
             {
                 maxHealthList.RemoveAt(0);
             }
-            if (healthList.Count > closeEnemies)
+            if (maxHealthList.Count > closeEnemies)
             {
                 maxHealthList.RemoveAt(0);
             }

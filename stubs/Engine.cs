@@ -145,7 +145,12 @@ namespace UnityEngine
                 for (int j = i + 1; j < boxes.Count; j++)
                 {
                     var (a, b) = (boxes[i], boxes[j]);
-                    if (!a.Overlaps(b) || !overlapping.Add((a, b)) || touching.Contains((a, b)))
+                    if (!a.Overlaps(b))
+                    {
+                        continue;
+                    }
+                    overlapping.Add((a, b));
+                    if (touching.Contains((a, b)))
                     {
                         continue;
                     }

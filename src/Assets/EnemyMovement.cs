@@ -10,11 +10,11 @@ public class EnemyMovement : MonoBehaviour
     {
         if (Player.gameObject != null)
         {
-            RaycastHit2D hitRight = Physics2D.Raycast(transform.position, Player.transform.position - transform.position, 999, playerLayer);
-            Debug.DrawLine(transform.position, hitRight.point, Color.magenta);
+            RaycastHit2D hitPlayer = Physics2D.Raycast(transform.position, Player.transform.position - transform.position, 999, playerLayer);
+            Debug.DrawLine(transform.position, hitPlayer.point, Color.magenta);
 
 
-            if (hitRight.collider.gameObject.tag == "Player")
+            if (hitPlayer.collider.gameObject.tag == "Player")
             {
                 transform.position = Vector3.MoveTowards(transform.position, Player.transform.position,
                                       moveSpeed * Time.deltaTime);

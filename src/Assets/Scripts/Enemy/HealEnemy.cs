@@ -30,31 +30,31 @@ public class HealEnemy : MonoBehaviour
 
         if (Player.gameObject != null)
         {
-            RaycastHit2D hitRight = Physics2D.Raycast(transform.position, Player.transform.position - transform.position, 999, playerLayer);
+            RaycastHit2D hitPlayer = Physics2D.Raycast(transform.position, Player.transform.position - transform.position, 999, playerLayer);
             RaycastHit2D hitDown = Physics2D.Raycast(transform.position, (transform.up * -1), 1f, playerLayer);
             RaycastHit2D hitLeft = Physics2D.Raycast(transform.position, (transform.right * -1), 999, playerLayer);
-            RaycastHit2D hitRight2 = Physics2D.Raycast(transform.position, transform.right, 999, playerLayer);
-            Debug.DrawLine(transform.position, hitRight.point, Color.magenta);
+            RaycastHit2D hitRight = Physics2D.Raycast(transform.position, transform.right, 999, playerLayer);
+            Debug.DrawLine(transform.position, hitPlayer.point, Color.magenta);
             Debug.DrawLine(transform.position, hitDown.point, Color.yellow);
             Debug.DrawLine(transform.position, hitLeft.point, Color.blue);
-            Debug.DrawLine(transform.position, hitRight2.point, Color.red);
+            Debug.DrawLine(transform.position, hitRight.point, Color.red);
 
-            if (hitRight.collider.gameObject.tag == "Player")
+            if (hitPlayer.collider.gameObject.tag == "Player")
             {
                 lookDir = Player.transform.position - transform.position;
 
                 transform.up = lookDir;
             }
 
-            if (hitRight.collider.gameObject.tag == "Player" && hitRight.distance < 6 && !hitDown)
+            if (hitPlayer.collider.gameObject.tag == "Player" && hitPlayer.distance < 6 && !hitDown)
             {
                 transform.position -= transform.up * moveSpeed * Time.deltaTime;
             }
-            else if (hitRight.collider.gameObject.tag == "Player" && hitRight.distance < 6 && hitDown && hitRight2.distance <= hitLeft.distance)
+            else if (hitPlayer.collider.gameObject.tag == "Player" && hitPlayer.distance < 6 && hitDown && hitRight.distance <= hitLeft.distance)
             {
                 transform.position -= (transform.right) * moveSpeed * Time.deltaTime;
             }
-            else if (hitRight.collider.gameObject.tag == "Player" && hitRight.distance < 6 && hitDown)
+            else if (hitPlayer.collider.gameObject.tag == "Player" && hitPlayer.distance < 6 && hitDown)
             {
                 transform.position += (transform.right) * moveSpeed * Time.deltaTime;
             }

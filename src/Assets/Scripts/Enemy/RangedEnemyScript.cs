@@ -17,12 +17,12 @@ public class RangedEnemyScript : MonoBehaviour
     {
         if(player.gameObject != null)
         {
-            RaycastHit2D hitRight = Physics2D.Raycast(transform.position, player.transform.position - transform.position, 999, playerLayer);
+            RaycastHit2D hitPlayer = Physics2D.Raycast(transform.position, player.transform.position - transform.position, 999, playerLayer);
             RaycastHit2D hitWall = Physics2D.Raycast(transform.position, player.transform.position - transform.position, 999, wallLayer);
-            Debug.DrawLine(transform.position, hitRight.point, Color.magenta);
+            Debug.DrawLine(transform.position, hitPlayer.point, Color.magenta);
             Debug.DrawLine(transform.position, hitWall.point, Color.red);
 
-            if (hitRight.collider.gameObject.tag == "Player")
+            if (hitPlayer.collider.gameObject.tag == "Player")
             {
                 lookDir = player.transform.position - transform.position;
                 transform.up = lookDir;

@@ -30,7 +30,7 @@ public class RangedEnemyScript : MonoBehaviour
                 if (shotTimer > shootingCooldownMax)
                 {
                    bulletTargets.Add(hitWall.point);
-                    GameObject newBullet = Instantiate(bullet, transform.position, Quaternion.identity);
+                    Instantiate(bullet, transform.position, Quaternion.identity);
                     shotTimer = 0;
                 }
             }
